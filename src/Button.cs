@@ -6,8 +6,15 @@ public class ButtonLanguage
     public SpriteRenderer spriteRenderer;
     public Sprite LanguageEgn;
 
+    /// <summary>
+    /// The default art is Russian; on any other device language the English sprite is shown.
+    /// </summary>
     public void Update()
     {
+        if (Application.systemLanguage != SystemLanguage.Russian)
+        {
+            spriteRenderer.sprite = LanguageEgn;
+        }
     }
 }
 

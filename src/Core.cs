@@ -140,6 +140,50 @@ public class Core : MonoBehaviour
         float yPos = 20;
         PlusButton = new AN_PlusButton(PlusUrl, AN_PlusBtnSize.SIZE_STANDARD, AN_PlusBtnAnnotation.ANNOTATION_BUBBLE);
         PlusButton.SetPosition((int)xPos, (int)yPos);
+        LoadSaveGame();
+        StartCoroutine(AdMonitor());
+        LoadMenuCamera();
+    }
+
+    /// <summary>
+    /// Reads back what UpdateSaveGame wrote to PlayerPrefs and applies it. The apple setters add
+    /// what they are given, so at launch they are given the saved counts.
+    /// </summary>
+    void LoadSaveGame()
+    {
+        saveGameData = new SaveGameData();
+        saveGameData.version = PlayerPrefs.GetInt("version", 0);
+        saveGameData.green_apple = PlayerPrefs.GetInt("green_apple", 0);
+        saveGameData.yellow_apple = PlayerPrefs.GetInt("yellow_apple", 0);
+        saveGameData.red_apple = PlayerPrefs.GetInt("red_apple", 0);
+        saveGameData.blue_apple = PlayerPrefs.GetInt("blue_apple", 0);
+        saveGameData.purple_apple = PlayerPrefs.GetInt("purple_apple", 0);
+        saveGameData.best_distance = PlayerPrefs.GetInt("best_distance", bestScore);
+        saveGameData.boots_click = PlayerPrefs.GetInt("boots_click", bootsClick);
+        saveGameData.basket_click = PlayerPrefs.GetInt("basket_click", basketClick);
+        saveGameData.skin_info = PlayerPrefs.GetString("skin_info", string.Empty);
+        isSaveLoadSuccess = true;
+
+        greenApple = saveGameData.green_apple;
+        yellowApple = saveGameData.yellow_apple;
+        redApple = saveGameData.red_apple;
+        blueApple = saveGameData.blue_apple;
+        purpleApple = saveGameData.purple_apple;
+        bestScore = saveGameData.best_distance;
+        bootsClick = saveGameData.boots_click;
+        basketClick = saveGameData.basket_click;
+        if (saveGameData.skin_info != string.Empty)
+        {
+            string[] info = saveGameData.skin_info.Split(',');
+            for (int i = 0; i < info.Length && i < MHUD.GetInstance().listEzhInfo.Count; i++)
+            {
+                MHUD.GetInstance().listEzhInfo[i].skinStatus = (EzhInfo.SkinStatus)int.Parse(info[i]);
+                if (MHUD.GetInstance().listEzhInfo[i].skinStatus == EzhInfo.SkinStatus.SELECT)
+                {
+                    selectEzhSkin = i;
+                }
+            }
+        }
     }
     float timeEscapeCooldown = 0;
 	void Update ()

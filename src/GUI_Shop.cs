@@ -343,11 +343,11 @@ public class GUI_Shop : MonoBehaviour {
 		// price.
 		Core.GetInstance().selectEzhSkin = currentPage;
 		Core g = Core.GetInstance();
-		g.greenApple -= ezhInfp.green_price;
-		g.yellowApple -= ezhInfp.yellow_price;
-		g.redApple -= ezhInfp.red_price;
-		g.blueApple -= ezhInfp.blue_price;
-		g.purpleApple -= ezhInfp.purple_price;
+		g.greenApple = -ezhInfp.green_price;
+		g.yellowApple = -ezhInfp.yellow_price;
+		g.redApple = -ezhInfp.red_price;
+		g.blueApple = -ezhInfp.blue_price;
+		g.purpleApple = -ezhInfp.purple_price;
 		
 		SoundsController.GetInstance().PlaySingle(SoundsController.Track.RunWin);
 		// Saving comes last, so that the new status, the selection and the reduced counts are all

@@ -728,8 +728,16 @@ namespace Runner
             Invoke("StartShowAds", Random.Range(5f, 20f));
         }
 
+        /// <summary>
+        /// Shows the banner unless the "Ads" pref is set; Core.AdMonitor hides it in the menu.
+        /// </summary>
         public void StartShowAds()
         {
+            GoogleMobileAdBanner banner = GoogleAdMobManager.GetInstance().banner1;
+            if (banner != null && PlayerPrefs.GetInt("Ads", 0) == 0)
+            {
+                banner.Show();
+            }
         }
 
         /// <summary>
