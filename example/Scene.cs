@@ -164,8 +164,9 @@ public static class Scene
     }
 
     /// <summary>
-    /// The track: six segments of length 10. The first four, laid in this order, hold apples and a
-    /// crash block, a wall ahead, a crate, a bomb and a gap over a dead wall; the last two apples.
+    /// The track: six segments of length 10, each with its level trigger. The first four, laid in
+    /// this order, hold apples; a crash block, an apple and a wall ahead; an apple and a crate; a
+    /// bomb and a gap over a dead wall. The last two hold apples.
     /// </summary>
     static void BuildLevel(GameObject gameCamera)
     {
@@ -197,7 +198,7 @@ public static class Scene
             stec.Length = 10;
             stec.LevelStec = i % 5 + 1;
             rlevel.listStec.Add(stec);
-            Box(segment, "level_trigger", "LevelTrigger", true, 1, 2, 0.2f, 4);
+            Box(segment, "level_trigger", "LevelTrigger", true, 2, 2, 0.2f, 4);
             if (i == 3)
             {
                 Box(segment, "ground", "Wall", false, 3, -0.5f, 6, 1);
@@ -211,23 +212,21 @@ public static class Scene
             }
             if (i == 0)
             {
-                GameObject crash = Box(segment, "crash", "Crash", true, 9, 0.5f, 0.5f, 1);
-                Script<BlockBlim>(crash).spriteCurrent = crash.AddComponent<SpriteRenderer>();
-                Point(stec, "Bonus", 3);
-                Point(stec, "Bonus", 5);
-                Point(stec, "Apple", 7);
+                Point(stec, "Bonus", 8.5f);
+                Point(stec, "Bonus", 9.8f);
             }
             else if (i == 1)
             {
+                GameObject crash = Box(segment, "crash", "Crash", true, 1.5f, 0.5f, 0.5f, 1);
+                Script<BlockBlim>(crash).spriteCurrent = crash.AddComponent<SpriteRenderer>();
+                Point(stec, "Apple", 2.5f);
                 Box(segment, "wall", "Wall", false, 5, 0.5f, 0.4f, 1);
-                Point(stec, "Bonus", 2.5f);
-                Point(stec, "Apple", 8);
+                Point(stec, "Bonus", 8);
             }
             else if (i == 2)
             {
-                Box(segment, "crate", "Untagged", false, 5, 0.75f, 0.5f, 1.5f);
                 Point(stec, "Bonus", 2.5f);
-                Point(stec, "Bonus", 8);
+                Box(segment, "crate", "Untagged", false, 5, 0.75f, 0.5f, 1.5f);
             }
             else if (i > 3)
             {
