@@ -104,7 +104,7 @@ public static class Scene
         MakeButton("Restart", rhud.mc_GUI_Finish.gameObject, rhud.mc_GUI_Finish.gameObject, "RestartBtnClick");
         rhud.mc_GUI_Finish.return_btn = MakeButton("Resurrect", rhud.mc_GUI_Finish.gameObject, player, "InitResurrect").gameObject;
         GameObject home = Child("Home", rhud.mc_GUI_Finish.gameObject);
-        home.AddComponent<SpriteRenderer>();
+        home.AddComponent<SpriteRenderer>().sprite = new Sprite { name = "btn_Home" };
         GUIButtonClick homeClick = Script<GUIButtonClick>(home);
         homeClick.ResiverObject = gameCamera;
         homeClick.MethodName = "ToHomeBtnClick";

@@ -107,7 +107,7 @@ namespace Runner
 
         public void FadeRemove(float _alpha)
         {
-            fade.color = new Color(0, 0, 0, _alpha);
+            Fade(_alpha);
         }
 
         /// <summary>
