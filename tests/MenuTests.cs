@@ -13,11 +13,6 @@ public class MenuTests
         get { return Core.GetInstance(); }
     }
 
-    static GUI_Shop Shop
-    {
-        get { return GUI_Shop.GetInstance(); }
-    }
-
     /// <summary>Saved progress as an earlier launch left it: skins 0 owned, 1 selected.</summary>
     static void LaunchWith(int green, int bestScore, string skins = "1,2,0,0,0,0,0")
     {
@@ -96,8 +91,9 @@ public class MenuTests
         Play.Click("Block");
         Assert.Equal(reason, Play.Sprite("error_message"));
         Assert.Equal(MHUD.FadeProgress.HIDE, MHUD.currentFadeProgress);
+        string skin = Play.Sprite("skinEzh");
         Play.Click("Right");
-        Assert.False(Play.Active("Buy") && page == 1);
+        Assert.Equal(skin, Play.Sprite("skinEzh"));
         Assert.True(Play.Active("error_gui"));
 
         Play.Click("Close");
