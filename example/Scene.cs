@@ -66,7 +66,7 @@ public static class Scene
         GameObject player = Child("Player", gameCamera);
         player.tag = "Player";
         player.AddComponent<Rigidbody2D>();
-        player.AddComponent<CircleCollider2D>().radius = 0.3f;
+        player.AddComponent<CircleCollider2D>().radius = 0.25f;
         player.AddComponent<SpriteRenderer>();
         RPlayer rplayer = Script<RPlayer>(player);
         rplayer.speedIncrement = 0.5f;

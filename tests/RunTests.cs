@@ -206,11 +206,11 @@ public class RunTests
     }
 
     [Theory]
-    [InlineData(new float[0], 4, 5)]
-    [InlineData(new[] { 3.5f }, 14, 15)]
-    [InlineData(new[] { 3.5f, 13.5f }, 22, 23.5f)]
-    [InlineData(new[] { 3.5f, 13.5f, 21.5f }, 25.5f, 28.5f)]
-    public void GameOverShowsTheFinishPanelWithTheScores(float[] jumpAt, float minX, float maxX)
+    [InlineData(new float[0], 4, 5, true)]
+    [InlineData(new[] { 3.5f }, 14, 15, false)]
+    [InlineData(new[] { 3.5f, 13.5f }, 22, 23.5f, false)]
+    [InlineData(new[] { 3.5f, 13.5f, 21.5f }, 25.5f, 28.5f, true)]
+    public void GameOverShowsTheFinishPanelWithTheScores(float[] jumpAt, float minX, float maxX, bool deadWall)
     {
         Play.Launch();
         Play.Click("Play");
@@ -218,6 +218,7 @@ public class RunTests
 
         Play.RunTo(float.MaxValue, jumpAt);
         Assert.InRange(Play.X, minX, maxX);
+        Assert.Equal(deadWall, Play.Player.particleGameOver.isPlaying);
         Play.Wait(2.1f);
 
         Assert.True(Play.Active("finish"));

@@ -126,9 +126,9 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>Layers are not modelled: a ray meets every collider.</summary>
     public struct LayerMask
     {
-        public int value;
     }
 
     public static class Mathf

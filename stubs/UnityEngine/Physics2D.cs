@@ -8,7 +8,6 @@ namespace UnityEngine
         public Vector2 velocity;
         public float angularVelocity;
         public bool isKinematic;
-        public float gravityScale = 1;
         internal readonly HashSet<Collider2D> touching = new HashSet<Collider2D>();
     }
 
@@ -50,7 +49,7 @@ namespace UnityEngine
 
     public static class Physics2D
     {
-        public const float Gravity = -9.81f;
+        const float Gravity = -9.81f;
         const float Friction = 0.4f;
 
         static IEnumerable<Collider2D> Colliders()
@@ -131,7 +130,7 @@ namespace UnityEngine
                 CircleCollider2D own = body.GetComponent<CircleCollider2D>();
                 if (!body.isKinematic)
                 {
-                    body.velocity.y += Gravity * body.gravityScale * dt;
+                    body.velocity.y += Gravity * dt;
                     body.transform.position += (Vector3)(body.velocity * dt);
                     if (own != null && !own.isTrigger)
                     {
