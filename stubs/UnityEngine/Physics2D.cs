@@ -14,11 +14,6 @@ namespace UnityEngine
     public class Collider2D : Component
     {
         public bool isTrigger;
-
-        internal bool Active
-        {
-            get { return gameObject.activeInHierarchy; }
-        }
     }
 
     public class BoxCollider2D : Collider2D
@@ -52,7 +47,7 @@ namespace UnityEngine
         const float Gravity = -9.81f;
         const float Friction = 0.4f;
 
-        static IEnumerable<Collider2D> Colliders()
+        static Collider2D[] Colliders()
         {
             return GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Collider2D>()).ToArray();
         }
@@ -124,7 +119,7 @@ namespace UnityEngine
         /// trigger a body's collider starts to overlap.</summary>
         internal static void Simulate(float dt)
         {
-            Collider2D[] colliders = Colliders().ToArray();
+            Collider2D[] colliders = Colliders();
             foreach (Rigidbody2D body in GameObject.all.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<Rigidbody2D>()).Where(b => b != null).ToArray())
             {
                 CircleCollider2D own = body.GetComponent<CircleCollider2D>();
