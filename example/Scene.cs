@@ -102,7 +102,7 @@ public static class Scene
         MakeButton("Close", rhud.gui_bay, gameCamera, "CloseBayPanel");
         MakeButton("Home", rhud.gui_bay, gameCamera, "ToHomeBtnClick");
         MakeButton("Restart", rhud.mc_GUI_Finish.gameObject, rhud.mc_GUI_Finish.gameObject, "RestartBtnClick");
-        rhud.mc_GUI_Finish.return_btn = MakeButton("Resurrect", rhud.mc_GUI_Finish.gameObject, player, "InitResurrect").gameObject;
+        rhud.mc_GUI_Finish.return_btn = MakeButton("Resurrect", rhud.mc_GUI_Finish.gameObject, rhud.mc_GUI_Finish.gameObject, "ResurrectBtnClick").gameObject;
         GameObject home = Child("Home", rhud.mc_GUI_Finish.gameObject);
         home.AddComponent<SpriteRenderer>().sprite = new Sprite { name = "btn_Home" };
         GUIButtonClick homeClick = Script<GUIButtonClick>(home);

@@ -87,6 +87,14 @@ public class GUI_Finish : MonoBehaviour
 		}
 	}
 
+	public void ResurrectBtnClick()
+	{
+		base.gameObject.SetActive(value: false);
+		RHUD.GetInstance().FadeRemove(0f);
+		SoundsController.GetInstance().PlayCycle(SoundsController.Track.RunBack);
+		RPlayer.GetInstance().InitResurrect();
+	}
+
 	private void OpenAdAfterWait()
 	{
 		// The panel variant depends on whether the player has any recorded boots clicks: 1 if the

@@ -306,6 +306,11 @@ public class RunTests
 
         Host.Click(Host.Find("Resurrect"));
 
+        Assert.False(Play.Active("finish"));
+        Assert.Equal(0f, RHUD.GetInstance().fade.color.a);
+        AudioSource music = SoundsController.GetInstance().audioBackCircleSource;
+        Assert.Equal("runCircleBack", music.clip.name);
+        Assert.True(music.isPlaying);
         Assert.Equal(-1, Play.X, 3);
         Assert.True(Play.Player.isRun);
         Assert.False(Play.Player.isGameOver);
