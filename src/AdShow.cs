@@ -36,7 +36,6 @@ public class AdShow : MonoBehaviour
         if (timeShowAd <= 0 && PlayerPrefs.GetInt("Ads", 0) == 0)
         {
 			timeShowAd = 3;
-			timeShowAd = 0;
 			GoogleAdMobManager.GetInstance().ShowInterstitialAd();
 		}
 	}

@@ -196,6 +196,8 @@ public class GUI_Shop : MonoBehaviour {
 			{
 				//выцтавляем синий ценник
 
+				if(allTables == 0)
+					left_table_blue_group.transform.localPosition = new Vector3(1,1.5f,0);
 				if(allTables == 1)
 					left_table_blue_group.transform.localPosition = new Vector3(1,0.45f,0);
 				if(allTables == 2)

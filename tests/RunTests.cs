@@ -402,21 +402,21 @@ public class RunTests
     }
 
     [Fact]
-    public void AnInterstitialShowsOnTheThirdGameOver()
+    public void AnInterstitialShowsOnEveryThirdGameOver()
     {
         Play.Launch();
         Play.Click("Play");
         int shown = GoogleAdMobManager.GetInstance().InterstitialsShown;
         var counts = new List<int>();
 
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < 6; i++)
         {
             Play.GameOver();
             counts.Add(GoogleAdMobManager.GetInstance().InterstitialsShown - shown);
             Play.Click("Restart");
         }
 
-        Assert.Equal(new[] { 0, 0, 1 }, counts);
+        Assert.Equal(new[] { 0, 0, 1, 1, 1, 2 }, counts);
     }
 
     [Fact]

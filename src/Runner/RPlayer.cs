@@ -231,9 +231,9 @@ namespace Runner
                         {
                             isTopSlide = false;
                             // Distance from the top and right edges as percent of the screen. Taps
-                            // in the top-right corner (within 15% from top and 11% from right) are
-                            // ignored unless more than 25% down, keeping corner UI buttons from
-                            // also jumping.
+                            // within 15% from top, or within 25% from top and 11% from right, are
+                            // ignored, keeping the top HUD and the corner button from also
+                            // jumping.
                             float y_64 = (Screen.height - Input.mousePosition.y)*100/Screen.height;
                             float x_23 = (Screen.width - Input.mousePosition.x)*100/Screen.width;
                             if ((y_64 > 15 && x_23 > 11) || y_64 > 25)
@@ -667,6 +667,8 @@ namespace Runner
             apple = 0;
             currSpeedType = SpeedType.SPEED_1;
             transform.position = new Vector3(-8.53f, 1.25f, 0);
+            lastPos = transform.position.x;
+            GUI_Score.GetInstance().SetScore(score);
             transform.rotation = Quaternion.identity;
             RHUD.GetInstance().isStartGame = false;
             RHUD.GetInstance().isTutorial = false;
@@ -678,7 +680,7 @@ namespace Runner
 
         /// <summary>
         /// Like InitStart, but placed 3 units left of the last level trigger. Needs tmpChackPoint
-        /// set, so a trigger must have been hit first. Speed type is not reset.
+        /// set, so a trigger must have been hit first.
         /// </summary>
         public void InitResurrect()
         {
@@ -718,7 +720,10 @@ namespace Runner
             speed = 4.5f;
             score = 0;
             apple = 0;
+            currSpeedType = SpeedType.SPEED_1;
             transform.position = new Vector3(tmpChackPoint.transform.position.x - 3, 1.25f, 0);
+            lastPos = transform.position.x;
+            GUI_Score.GetInstance().SetScore(score);
             transform.rotation = Quaternion.identity;
             RHUD.GetInstance().isStartGame = false;
             RHUD.GetInstance().isTutorial = false;
