@@ -137,9 +137,8 @@ public class Core : MonoBehaviour
     {
         // The x position is 4 percent of screen width, truncated to an int: 1080 px gives 43.
         float xPos = Screen.width * 4 / 100f;
-        float yPos = 20;
         PlusButton = new AN_PlusButton(PlusUrl, AN_PlusBtnSize.SIZE_STANDARD, AN_PlusBtnAnnotation.ANNOTATION_BUBBLE);
-        PlusButton.SetPosition((int)xPos, (int)yPos);
+        PlusButton.SetPosition((int)xPos, 20);
         LoadSaveGame();
         StartCoroutine(AdMonitor());
         LoadMenuCamera();

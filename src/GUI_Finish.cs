@@ -59,10 +59,9 @@ public class GUI_Finish : MonoBehaviour
 
 	public void RestartBtnClick()
 	{
-		Core instance = Core.GetInstance();
 		// Progress is saved before the player and level are reset, so the finished run's data is
 		// stored before it is cleared.
-		instance.UpdateSaveGame();
+		Core.GetInstance().UpdateSaveGame();
 		RPlayer.GetInstance().InitStart();
 		RLevel.myAddress.ResetDataGame();
 		// Hiding the finish panel comes after the resets and before the HUD fade and music

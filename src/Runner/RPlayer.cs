@@ -248,7 +248,7 @@ namespace Runner
                                 // Only the second jump in the air spawns the extra effect.
                                 if (Jump == 2)
                                 {
-                                    GameObject tmpGO = Instantiate(jampEffect) as GameObject;
+                                    GameObject tmpGO = Instantiate(jampEffect);
                                     tmpGO.transform.position = transform.position;
                                     tmpGO.SetActive(true);
                                 }
