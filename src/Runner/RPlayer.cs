@@ -199,9 +199,9 @@ namespace Runner
                         GUI_Bonus.GetInstance().boots.SetActive(true);
                         GetInstance().JumpIsOneOrTwo = 2;
                         GUI_Bonus.GetInstance().basketpassive.SetActive(true);
-                        var abc = GUI_Bonus.GetInstance().click;
-                        abc.transform.localPosition = new Vector3(abc.transform.localPosition.x, -2.54f,
-                                                                   abc.transform.localPosition.z);
+                        var click = GUI_Bonus.GetInstance().click;
+                        click.transform.localPosition = new Vector3(click.transform.localPosition.x, -2.54f,
+                                                                     click.transform.localPosition.z);
                     }
 
                     if (Core.GetInstance().basketClick <= 1)
@@ -234,9 +234,9 @@ namespace Runner
                             // within 15% from top, or within 25% from top and 11% from right, are
                             // ignored, keeping the top HUD and the corner button from also
                             // jumping.
-                            float y_64 = (Screen.height - Input.mousePosition.y)*100/Screen.height;
-                            float x_23 = (Screen.width - Input.mousePosition.x)*100/Screen.width;
-                            if ((y_64 > 15 && x_23 > 11) || y_64 > 25)
+                            float yFromTop = (Screen.height - Input.mousePosition.y)*100/Screen.height;
+                            float xFromRight = (Screen.width - Input.mousePosition.x)*100/Screen.width;
+                            if ((yFromTop > 15 && xFromRight > 11) || yFromTop > 25)
                             {
                                 SoundsController.GetInstance().PlaySingle(SoundsController.Track.Jump);
                                 timeLastJamp = 0;
@@ -301,7 +301,7 @@ namespace Runner
                 if (lastAngularVelocity != RBody.angularVelocity)
                 {
                     RBody.angularVelocity = AngularVelocity;
-                    lastAngularVelocity = -260;
+                    lastAngularVelocity = AngularVelocity;
                 }
             }
         }
