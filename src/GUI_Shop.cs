@@ -344,17 +344,17 @@ public class GUI_Shop : MonoBehaviour {
 		// and is never subtracted. LoadShopPage shows bayBtn only when every count covers its
 		// price.
 		Core.GetInstance().selectEzhSkin = currentPage;
-		Core g = Core.GetInstance();
-		g.greenApple = -ezhInfp.green_price;
-		g.yellowApple = -ezhInfp.yellow_price;
-		g.redApple = -ezhInfp.red_price;
-		g.blueApple = -ezhInfp.blue_price;
-		g.purpleApple = -ezhInfp.purple_price;
+		Core gameSettings = Core.GetInstance();
+		gameSettings.greenApple = -ezhInfp.green_price;
+		gameSettings.yellowApple = -ezhInfp.yellow_price;
+		gameSettings.redApple = -ezhInfp.red_price;
+		gameSettings.blueApple = -ezhInfp.blue_price;
+		gameSettings.purpleApple = -ezhInfp.purple_price;
 		
 		SoundsController.GetInstance().PlaySingle(SoundsController.Track.RunWin);
 		// Saving comes last, so that the new status, the selection and the reduced counts are all
 		// stored together.
-		g.UpdateSaveGame();
+		gameSettings.UpdateSaveGame();
 	}
 	
 	/// <summary>
